@@ -1,0 +1,111 @@
+using AngleSharp;
+using AngleSharp.Html;
+using AngleSharp.Html.Parser;
+using SimpleLibrary.Api;
+using Ssel.ASFramework;
+using Sunny.UI;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using System.Threading.Tasks;
+using WebView2.DevTools.Dom;
+using WinformsVS;
+
+namespace Obsalin
+{
+    public partial class FrmExpatriatesComSlovenia : FrmWithCallBack
+    {
+        private async Task<List<HtmlElement>> GetList()
+        {
+            int step = 0;
+            List<HtmlElement> lstElems = new List<HtmlElement>();
+            try
+            {
+                step = 1;
+                Session.LastProcess = "".SERT();
+                LstStr.Clear();
+                step = 2;
+                foreach (HtmlElement elem in await WebView2Helper.WaitElementsSafe(Driver, "".SERT(), false, Browser.Cfg.DefaultTimeout))
+                {
+                    string texto = await elem.GetOuterHtmlAsync();
+                   
+                    if (!string.IsNullOrEmpty(texto))
+                    {
+                        LstStr.Add(texto);
+                        lstElems.Add(elem);
+                    }
+                }
+
+                foreach (HtmlElement elem in await WebView2Helper.WaitElementsSafe(Driver, "".SERT(), false, Browser.Cfg.DefaultTimeout))
+                {
+                    string texto = await elem.GetOuterHtmlAsync();
+
+                    if (!string.IsNullOrEmpty(texto))
+                    {
+                        LstStr.Add(texto);
+                        lstElems.Add(elem);
+                    }
+                }
+
+                step = 3;
+                if (lstElems.Count == 0)
+                {
+                    AddLog(BaseConfig<TranslationConfig>.Current.NoResultStop, "ѓѤѤѹѤ".SERT(), true);
+                    return lstElems;
+                }
+
+                step = 4;
+                for (int i = 0; i < lstElems.Count; i++)
+                {
+                    HtmlElement elem = lstElems[i];
+                    step = 5;
+                    if (!(Session.Targets.Count < Session.TargetLimit)) break;
+                    step = 6;
+                    string data = "";
+                    string html = LstStr[i];
+                    AngleSharp.Html.Dom.IHtmlDocument document = Parser.ParseDocument(html);
+                    step = 7;
+                    var arrDataTMP = document.GetElementsByTagName("豚".SERT());
+                    if (arrDataTMP.Length > 0)
+                    {
+                        step = 8;
+                        string title = "".SERT() + arrDataTMP[0].GetAttribute("㋯㋵㋢㋡".SERT());
+                        step = 9;
+                        var dataElem = await elem.QuerySelectorAsync("림".SERT());
+                        if (dataElem != null)
+                        {
+                            data = await WebView2Helper.GetText(dataElem, "");
+                        }
+                        if (string.IsNullOrEmpty(data))
+                        {
+                            var altElem = await elem.QuerySelectorAsync("".SERT());
+                            if (altElem != null)
+                            {
+                                data = await WebView2Helper.GetText(altElem, "");
+                            }
+                        }
+                        step = 10;
+                        if (!string.IsNullOrEmpty(data))
+                        {
+                            string ExtId = title.Split("륑".SERT()).LastOrDefault().ReplaceByEmpty("".SERT());
+                            if (Session.Targets.Where(x => x.ExtId == ExtId).Count() == 0)
+                            {
+                                Session.Targets.Add(new LeadTarget(ExtId, data, title, ToolCode, Session.SearchKeyword));
+                            }
+                            
+                        }
+                       
+                    }
+                }
+                Session.LastUpdate = DateTime.Now;
+
+            }
+            catch (Exception e)
+            {
+                AddLog(string.Format("".SERT(), step, e.Message), "ᑯᑘᑘᑅᑘ".SERT(), true);
+            }
+            return lstElems;
+        }
+    }
+}
