@@ -16,6 +16,87 @@ namespace Obsalin
 {
     public partial class FrmExpatriatesComSlovenia : FrmWithCallBack
     {
+        public FrmExpatriatesComSlovenia()
+        {
+            InitializeComponent();
+            ToolCode = nameof(FrmExpatriatesComSlovenia);
+            Session = new AppSession(ToolCode, Text, new AppSettings());
+        }
+
+        private async void FrmExpatriatesComSlovenia_Load(object sender, EventArgs e)
+        {
+            await webView.EnsureCoreWebView2Async();
+            Driver = await webView.CoreWebView2.CreateDevToolsContextAsync();
+        }
+
+        private async void BtnStart_Click(object sender, EventArgs e)
+        {
+            if (string.IsNullOrWhiteSpace(txtUrl.Text))
+            {
+                ShowWarningDialog("Enter the address of the listing page", true);
+                return;
+            }
+            Session.SearchKeyword = txtUrl.Text;
+            Session.TargetLimit = (int)numLimit.Value;
+            Session.Page = 1;
+            Session.ScrollKe = 1;
+            Session.IsStopScroll = false;
+            Session.Targets.Clear();
+            Session.Results.Clear();
+            Session.JmlInsert = 0;
+            Session.IsProcessing = true;
+            webView.CoreWebView2.Navigate(txtUrl.Text);
+            await ScrollAndNextPage();
+        }
+
+        private void BtnStop_Click(object sender, EventArgs e)
+        {
+            StopScrape();
+        }
+
+        private void BtnSetting_Click(object sender, EventArgs e)
+        {
+            using (var frm = new FrmExpatriatesComSloveniaSetting(Session.Settings))
+            {
+                if (frm.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
+                    Session.Settings = frm.Settings;
+            }
+        }
+
+        private async Task GetDetail()
+        {
+            int step = 0;
+            try
+            {
+                foreach (LeadTarget target in Session.Targets)
+                {
+                    step = 1;
+                    int waitDetail = new RandomGenerator().RandomNumber(Session.Settings.IntervalDetailMin, Session.Settings.IntervalDetailMax);
+                    ShowWaiting(waitDetail);
+                    await Task.Delay(waitDetail * 1000);
+                    if (!Session.IsProcessing)
+                        return;
+
+                    step = 2;
+                    webView.CoreWebView2.Navigate(target.Title);
+                    var body = await WebView2Helper.FindElementSafe(Driver, "body", false);
+                    string data = body == null ? "" : await WebView2Helper.GetText(body, "");
+
+                    step = 3;
+                    Session.Results.Add(new Lead(target.ExtId, data, target.Title, ToolCode, target.Keyword));
+                    Session.JmlInsert++;
+                    AddLog(target.Title, "Info", true);
+                }
+                AddLog(string.Format("{0} {1}", Session.JmlInsert, BaseConfig<TranslationConfig>.Current.Data), "Info", true);
+                StopScrape();
+            }
+            catch (Exception e)
+            {
+                AddLog(string.Format("GetDetail {0}: {1}", step, e.Message), "Error", true);
+                StopScrape();
+            }
+        }
+
         private async Task<List<HtmlElement>> GetList()
         {
             int step = 0;

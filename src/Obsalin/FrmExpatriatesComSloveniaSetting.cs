@@ -1,7 +1,21 @@
+using Newtonsoft.Json;
+
 namespace Obsalin
 {
     public partial class FrmExpatriatesComSloveniaSetting : Sunny.UI.UIEditForm
     {
+        /// <summary>
+        /// Edits a copy of the given settings; the caller takes it when the dialog ends with OK.
+        /// </summary>
+        public FrmExpatriatesComSloveniaSetting(AppSettings settings)
+        {
+            InitializeComponent();
+            Settings = JsonConvert.DeserializeObject<AppSettings>(JsonConvert.SerializeObject(settings));
+            propertyGrid.SelectedObject = Settings;
+        }
+
+        public AppSettings Settings { get; }
+
         /// <summary>
         /// Each GetTokenNN returns a fixed 32-character lowercase hex literal. They are static, so
         /// no form instance is needed, and every call returns the same string.
