@@ -26,6 +26,7 @@ namespace Obsalin
             //
             // webView
             //
+            this.webView.Name = "webView";
             this.webView.Dock = DockStyle.Fill;
             //
             // pnlTop
