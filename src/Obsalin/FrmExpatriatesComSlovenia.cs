@@ -66,6 +66,8 @@ namespace Obsalin
         private async Task GetDetail()
         {
             int step = 0;
+            if (!Session.IsProcessing)
+                return;
             try
             {
                 foreach (LeadTarget target in Session.Targets)
