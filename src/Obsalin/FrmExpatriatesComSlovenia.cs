@@ -181,7 +181,7 @@ namespace Obsalin
                        
                     }
                 }
-                Session.LastUpdate = DateTime.Now;
+                Session.LastUpdate = DateTime.UtcNow;
 
             }
             catch (Exception e)
