@@ -14,21 +14,21 @@ namespace Obsalin
     {
         public async Task ScrollAndNextPage()
         {
-            int i = 0;
+            int step = 0;
             try
             {
-                i = 1;
+                step = 1;
                 Session.LastProcess = Module1.SERT("ᓏᓿᓮᓳᓰᓰᓝᓲᓸᓒᓹᓤᓨᓌᓽᓻᓹ", 1586828444);
-                i = 2;
+                step = 2;
 
                 if (!Session.IsStopScroll)
                 {
-                    i = 3;
+                    step = 3;
                     int waitList = new RandomGenerator().RandomNumber(Session.Settings.IntervalListMin, Session.Settings.IntervalListMax);
                     ShowWaiting(waitList);
                     await Task.Delay(waitList * 1000);
 
-                    i = 6;
+                    step = 6;
                     var noResultElem = await WebView2Helper.FindElementSafe(Driver, Module1.SERT("", 1460328074), true);
                     if (noResultElem != null)
                     {
@@ -38,7 +38,7 @@ namespace Obsalin
                         return;
                     }
 
-                    i = 7;
+                    step = 7;
                     var noResultElem2 = await WebView2Helper.FindElementSafe(Driver, Module1.SERT("", 225662237), true);
                     if (noResultElem2 != null)
                     {
@@ -48,11 +48,11 @@ namespace Obsalin
                         return;
                     }
 
-                    i = 8;
+                    step = 8;
                     var scrollElem = await WebView2Helper.FindElementSafe(Driver, Module1.SERT("", 258066557), true);
                     if (scrollElem == null)
                     {
-                        i = 9;
+                        step = 9;
                         Session.IsStopScroll = true;
                         AddLog(BaseConfig<TranslationConfig>.Current.ReachedLimitList, Module1.SERT("", 663005866), true);
                         await GetList();
@@ -60,10 +60,10 @@ namespace Obsalin
                         return;
                     }
 
-                    i = 10;
+                    step = 10;
                     if (Session.ScrollKe > 1000)
                     {
-                        i = 11;
+                        step = 11;
                         Session.IsStopScroll = true;
                         AddLog(string.Format(Module1.SERT("", 2129282933), BaseConfig<TranslationConfig>.Current.ReachedLimitScroll, Session.ScrollKe),
                             Module1.SERT("霞霹霱霸", 1231066967), true);
@@ -75,36 +75,36 @@ namespace Obsalin
                     if (!Session.IsProcessing)
                         return;
 
-                    i = 12;
+                    step = 12;
                     if (scrollElem != null)
                     {
                         await scrollElem.ScrollIntoViewIfNeededAsync();
                     }
                 }
 
-                i = 13;
+                step = 13;
                 var items = await GetList();
-                int inn = items.Count;
+                int itemCount = items.Count;
                 if (Session.IsDebug)
-                    AddLog(string.Format(Module1.SERT("", 1507682679), Session.Page, inn, Session.Targets.Count),
+                    AddLog(string.Format(Module1.SERT("", 1507682679), Session.Page, itemCount, Session.Targets.Count),
                         Module1.SERT("薒薵薽薴", 126780891), true);
 
-                i = 14;
-                if (inn > 0)
+                step = 14;
+                if (itemCount > 0)
                 {
-                    i = 15;
+                    step = 15;
                     await GetList();
                     if (!Session.IsProcessing)
                         return;
 
-                    i = 16;
+                    step = 16;
                     var lastItem = items.LastOrDefault();
                     if (lastItem != null)
                     {
                         await lastItem.ScrollIntoViewIfNeededAsync();
                     }
 
-                    i = 17;
+                    step = 17;
                     if (!(Session.Targets.Count < Session.TargetLimit))
                     {
                         Session.IsStopScroll = true;
@@ -114,32 +114,32 @@ namespace Obsalin
                         return;
                     }
 
-                    i = 18;
+                    step = 18;
                     var nextLink = await WebView2Helper.FindElementSafe(Driver, Module1.SERT("꯱꯱ꮿꮅꮪꮻꮦꮪ꯶꯷ꯣ꯹ꮐꮻꮦꮪ꯹ꮃ", 1103014878), true);
 
-                    i = 20;
-                    if (inn >= 1)
+                    step = 20;
+                    if (itemCount >= 1)
                     {
                         Session.Page++;
                         Session.ScrollKe = 1;
 
-                        i = 21;
+                        step = 21;
                         if (nextLink != null)
                         {
-                            i = 22;
+                            step = 22;
                             int waitNext = new RandomGenerator().RandomNumber(Session.Settings.IntervalNextPageMin, Session.Settings.IntervalNextPageMax);
                             ShowWaiting(waitNext);
                             await Task.Delay(waitNext * 1000);
                             if (!Session.IsProcessing)
                                 return;
 
-                            i = 23;
+                            step = 23;
                             AddLog(string.Format(Module1.SERT("㋞㊕㋘㊅㊆㋞㊔㋘", 470758053), BaseConfig<TranslationConfig>.Current.GoToPage, Session.Page),
                                 Module1.SERT("", 516676769), true);
                             await nextLink.ScrollIntoViewIfNeededAsync();
                             await nextLink.ClickAsync();
 
-                            i = 24;
+                            step = 24;
                             int waitAfter = new RandomGenerator().RandomNumber(Session.Settings.IntervalNextPageMin, Session.Settings.IntervalNextPageMax);
                             ShowWaiting(waitAfter);
                             await Task.Delay(waitAfter * 1000);
@@ -157,14 +157,13 @@ namespace Obsalin
                     StopScrape();
                 }
 
-                i = 25;
+                step = 25;
                 if (!Session.IsStopScroll)
                     ScrollAndNextPage();
             }
             catch (Exception ex)
             {
-                var error = ex;
-                AddLog(string.Format(Module1.SERT("ױׁא\u05CD\u05CE\u05CEף\u05CC׆\u05ECׇךזײ׃ׇׅւבזׇגւי֒ןւ֘ւי֓ן", 1409942946), i, error.Message),
+                AddLog(string.Format(Module1.SERT("ױׁא\u05CD\u05CE\u05CEף\u05CC׆\u05ECׇךזײ׃ׇׅւבזׇגւי֒ןւ֘ւי֓ן", 1409942946), step, ex.Message),
                     Module1.SERT("", 1108860246), true);
                 StopScrape();
             }
