@@ -171,10 +171,10 @@ namespace Obsalin
                         step = 10;
                         if (!string.IsNullOrEmpty(data))
                         {
-                            string ExtId = title.Split("륑".SERT()).LastOrDefault().ReplaceByEmpty("".SERT());
-                            if (Session.Targets.Where(x => x.ExtId == ExtId).Count() == 0)
+                            string extId = title.Split("륑".SERT()).LastOrDefault().ReplaceByEmpty("".SERT());
+                            if (Session.Targets.Where(x => x.ExtId == extId).Count() == 0)
                             {
-                                Session.Targets.Add(new LeadTarget(ExtId, data, title, ToolCode, Session.SearchKeyword));
+                                Session.Targets.Add(new LeadTarget(extId, data, title, ToolCode, Session.SearchKeyword));
                             }
                             
                         }
