@@ -17,8 +17,8 @@ internal sealed class FnvHasher
             while (i < s.Length)
             {
                 // This hashes UTF-16 code units, not bytes. The multiplication wraps modulo 2^32.
-                num = ((uint)s[i] ^ num) * 16777619;
-                i = i + 1;
+                num = (s[i] ^ num) * 16777619;
+                i++;
             }
         }
 
